@@ -1,0 +1,6 @@
+/// <summary>
+/// Declares no members, so attaching it adds no behaviour.
+/// </summary>
+public class GyroscopeClass : UnityEngine.MonoBehaviour {
+	
+}
