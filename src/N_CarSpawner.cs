@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// Sits beside N_CarPool on the spawner that N_SpawnerScroll carries ahead of the player. Every
+/// second, while fewer of the pool's cars drive than the lane cap, it puts a parked car on a lane
+/// centre chosen at random, at the spawner's depth, and respawns it.
+/// </summary>
+public class N_CarSpawner : MonoBehaviour {
+
+	float[] LaneCenters = {1.7f, 4.1f, 6.5f, 8.8f};
+	GameManager GM;
+	N_CarPool Pool;
+
+	void Start () {
+		GM = GameObject.Find("GameManager").GetComponent<GameManager>();
+		Pool = GetComponent<N_CarPool>();
+		InvokeRepeating("SpawnCar", 1, 1);
+	}
+
+	void SpawnCar () {
+		int driving = 0;
+		GameObject parkedCar = null;
+		foreach (GameObject car in Pool.Cars) {
+			CarDrive CD = car.GetComponent<CarDrive>();
+			bool parked = CD != null ? CD.parked : car.GetComponent<CarDrive_TWays>().parked;
+			if (!parked) {
+				driving++;
+			} else if (parkedCar == null) {
+				parkedCar = car;
+			}
+		}
+		if (driving >= GM.LaneMaxCount || parkedCar == null) {
+			return;
+		}
+		parkedCar.transform.position = new Vector3(LaneCenters[Random.Range(0, 4)], parkedCar.transform.position.y, transform.position.z);
+		// A two-way road's cars carry CarDrive_TWays, which sends those on lanes 3 and 4 toward the player.
+		if (parkedCar.GetComponent<CarDrive>() != null) {
+			parkedCar.GetComponent<CarDrive>().ReSpawn();
+		} else {
+			parkedCar.GetComponent<CarDrive_TWays>().ReSpawn();
+		}
+	}
+}
