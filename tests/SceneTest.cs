@@ -14,7 +14,7 @@ public abstract class SceneTest : IDisposable {
 
 	protected SceneTest() {
 		Engine.Reset();
-		Engine.Register("Splash", () => new GameObject("Splash").AddComponent<S_Splash>());
+		Scenes.Register();
 		UM_GameServiceManager services = Singleton<UM_GameServiceManager>.Instance;
 		services.ConnectionSate = UM_ConnectionState.DISCONNECTED;
 		services.Scores.Clear();
