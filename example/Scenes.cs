@@ -153,11 +153,12 @@ public static class Scenes {
 		spawner.AddComponent<N_CarSpawner>();
 		// The two-way road chosen in the level selector carries the oncoming-traffic cars.
 		bool twoWays = PlayerPrefs.GetInt("WayDirection") == 2;
+		// Parked cars wait off the road, far ahead where the player never gets.
 		pool.Cars = new GameObject[6];
 		for (int i = 0; i < pool.Cars.Length; i++) {
 			GameObject trafficCar = Sound("Car" + (i + 1));
 			trafficCar.tag = "Car";
-			trafficCar.transform.position = new Vector3(-30f, 0.5f, -100f - 10f * i);
+			trafficCar.transform.position = new Vector3(-30f, 0.5f, 100000f + 10f * i);
 			trafficCar.AddComponent<Rigidbody>();
 			if (twoWays) {
 				trafficCar.AddComponent<CarDrive_TWays>().SmallCrash = new AudioClip("small crash");

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using SA.Common.Pattern;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -15,6 +16,7 @@ public abstract class SceneTest : IDisposable {
 	protected SceneTest() {
 		Engine.Reset();
 		Scenes.Register();
+		UnityEngine.Random.InitState(1);
 		UM_GameServiceManager services = Singleton<UM_GameServiceManager>.Instance;
 		services.ConnectionSate = UM_ConnectionState.DISCONNECTED;
 		services.Scores.Clear();
@@ -24,6 +26,20 @@ public abstract class SceneTest : IDisposable {
 		UM_AdManager.NoFill = false;
 		UM_AdManager.Shown = 0;
 		NativePopup.Showing = null;
+	}
+
+	protected static T Find<T>(string name) {
+		return GameObject.Find(name).GetComponent<T>();
+	}
+
+	protected static string Shown(string label) {
+		return Find<Text>(label).text;
+	}
+
+	/// <summary>Loads the scene and runs its first frame, so every Start has run.</summary>
+	protected static void Load(string scene) {
+		Engine.Load(scene);
+		Engine.RunFrame();
 	}
 
 	public void Dispose() {
