@@ -160,22 +160,19 @@ public class MenuTests : SceneTest {
 		NativePopup.Showing.Answer(MNDialogResult.YES);
 		Assert.True(Application.QuitAsked);
 
-		Engine.Reset();
-		Scenes.Register();
+		Application.QuitAsked = false;
 		Load("Menu");
 		Find<AndroidPopUp>("IOS_Android").DialogPopUp();
 		Assert.Equal("Do you want to quit ?", NativePopup.Showing.Message);
 		NativePopup.Showing.Answer(MNDialogResult.YES);
 		Assert.True(Application.QuitAsked);
 
-		Engine.Reset();
-		Scenes.Register();
+		Application.QuitAsked = false;
 		Load("GameOver");
 		Find<M_GO_Menu>("GOMenu").ExitGame();
 		Assert.True(Application.QuitAsked);
 
-		Engine.Reset();
-		Scenes.Register();
+		Application.QuitAsked = false;
 		Load("Level");
 		Find<M_PauseMenu>("PauseMenu").ExitGame();
 		Assert.True(Application.QuitAsked);

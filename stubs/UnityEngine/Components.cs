@@ -48,10 +48,6 @@ namespace UnityEngine {
 			sleeping = false;
 		}
 
-		public bool IsSleeping() {
-			return sleeping;
-		}
-
 		internal void Step(float deltaTime) {
 			if (!sleeping) {
 				transform.position = transform.position + velocity * deltaTime;
