@@ -34,8 +34,9 @@ public class N_CarSpawner : MonoBehaviour {
 		}
 		parkedCar.transform.position = new Vector3(LaneCenters[Random.Range(0, 4)], parkedCar.transform.position.y, transform.position.z);
 		// A two-way road's cars carry CarDrive_TWays, which sends those on lanes 3 and 4 toward the player.
-		if (parkedCar.GetComponent<CarDrive>() != null) {
-			parkedCar.GetComponent<CarDrive>().ReSpawn();
+		CarDrive oneWay = parkedCar.GetComponent<CarDrive>();
+		if (oneWay != null) {
+			oneWay.ReSpawn();
 		} else {
 			parkedCar.GetComponent<CarDrive_TWays>().ReSpawn();
 		}
