@@ -8,11 +8,6 @@ public class LevelTests : SceneTest {
 	static GameObject Player { get { return GameObject.Find("Player"); } }
 	static N_GameManager Manager { get { return Find<N_GameManager>("GameManager"); } }
 
-	/// <summary>The player's wheels or feet touch the ground, as Unity's physics would report it.</summary>
-	static void Land() {
-		Player.SendMessage("OnCollisionEnter", new Collision(GameObject.Find("Ground")));
-	}
-
 	[Fact]
 	public void J12_GasBrakeAndSteeringDriveThePlayerAndTheHudShowsTheRun() {
 		Load("Level");

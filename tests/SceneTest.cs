@@ -42,6 +42,11 @@ public abstract class SceneTest : IDisposable {
 		Engine.RunFrame();
 	}
 
+	/// <summary>The player's wheels or feet touch the ground, as Unity's physics would report it.</summary>
+	protected static void Land() {
+		GameObject.Find("Player").SendMessage("OnCollisionEnter", new Collision(GameObject.Find("Ground")));
+	}
+
 	public void Dispose() {
 		CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
 	}

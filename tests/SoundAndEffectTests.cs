@@ -44,7 +44,7 @@ public class SoundAndEffectTests : SceneTest {
 		Engine.Run(0.5f);
 		Assert.True(steps.mute);
 		Assert.Empty(steps.Played);
-		player.SendMessage("OnCollisionEnter", new Collision(GameObject.Find("Ground")));
+		Land();
 		Engine.Run(1f);
 		Assert.False(steps.mute);
 		Assert.InRange(steps.Played.Count, 2, 4);
