@@ -17,6 +17,11 @@ public static class Scenes {
 		Engine.Register("Level_Bridge", Level);
 		Engine.Register("Level_Desert", Level);
 		Engine.Register("Level", Level);
+		// The older selector's levels: 1 and 2 rocky, 3 and 4 bridge; 2 and 4 are its two-way choices.
+		Engine.Register("Level_1", () => Level(false));
+		Engine.Register("Level_2", () => Level(true));
+		Engine.Register("Level_3", () => Level(false));
+		Engine.Register("Level_4", () => Level(true));
 		Engine.Register("GameOver", GameOver);
 	}
 
@@ -57,6 +62,9 @@ public static class Scenes {
 		controller.RiggedGO = new GameObject("MenuRobot");
 		controller.SahinGO = new GameObject("MenuCar");
 		controller.TransformGO = new GameObject("MenuTransform");
+		foreach (GameObject form in new[] { controller.RiggedGO, controller.SahinGO, controller.TransformGO }) {
+			form.AddComponent<Renderer>().material = colour.Mat;
+		}
 		controller.TransformGO.AddComponent<Animator>();
 		TransformEndMenu end = controller.TransformGO.AddComponent<TransformEndMenu>();
 		end.RiggedGO = controller.RiggedGO;
@@ -78,7 +86,12 @@ public static class Scenes {
 		selector.LandUI = Panel("LandUI");
 	}
 
+	/// <summary>The two-way road chosen in the level selector carries the oncoming-traffic cars.</summary>
 	public static void Level() {
+		Level(PlayerPrefs.GetInt("WayDirection") == 2);
+	}
+
+	public static void Level(bool twoWays) {
 		GameObject managerObject = Sound("GameManager");
 		N_GameManager manager = managerObject.AddComponent<N_GameManager>();
 		manager.Control1 = Panel("Control1");
@@ -123,7 +136,7 @@ public static class Scenes {
 		morph.AddComponent<Animator>();
 		N_TransformEnd end = morph.AddComponent<N_TransformEnd>();
 		N_PlayerTransformMaterial morphMaterial = morph.AddComponent<N_PlayerTransformMaterial>();
-		morphMaterial.Mat = new Material("transform");
+		morphMaterial.Mat = morph.AddComponent<Renderer>().material = new Material("transform");
 		morphMaterial.MatTex = Textures("transform");
 		control.SahinGO = transformer.SahinGO = end.SahinGO = car;
 		control.RiggedGO = transformer.RiggedGO = end.RiggedGO = robot;
@@ -151,8 +164,6 @@ public static class Scenes {
 		spawnerScroll.FollowZ = 60f;
 		N_CarPool pool = spawner.AddComponent<N_CarPool>();
 		spawner.AddComponent<N_CarSpawner>();
-		// The two-way road chosen in the level selector carries the oncoming-traffic cars.
-		bool twoWays = PlayerPrefs.GetInt("WayDirection") == 2;
 		// Parked cars wait off the road, far ahead where the player never gets.
 		pool.Cars = new GameObject[6];
 		for (int i = 0; i < pool.Cars.Length; i++) {

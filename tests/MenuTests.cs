@@ -245,10 +245,12 @@ public class MenuTests : SceneTest {
 	public void J10_TheChosenColourColoursTheMenuModelAndThePlayerInTheLevel() {
 		Load("Menu");
 		N_PlayerTransformMaterial_Pref colour = Find<N_PlayerTransformMaterial_Pref>("ColorChanger");
-		Assert.Same(colour.MatTex[0], colour.Mat.GetTexture("_MainTex"));
+		TransformControllerMenu model = Find<TransformControllerMenu>("MenuModel");
+		GameObject[] forms = { model.SahinGO, model.RiggedGO, model.TransformGO };
+		Assert.All(forms, form => Assert.Same(colour.MatTex[0], form.GetComponent<Renderer>().material.GetTexture("_MainTex")));
 		colour.GetRedColor();
 		Assert.Equal(1, PlayerPrefs.GetInt("PlayerColor"));
-		Assert.Same(colour.MatTex[1], colour.Mat.GetTexture("_MainTex"));
+		Assert.All(forms, form => Assert.Same(colour.MatTex[1], form.GetComponent<Renderer>().material.GetTexture("_MainTex")));
 
 		Load("Level");
 		Vector3 carColour = GameObject.Find("Player").GetComponent<N_PlayerControl>().SahinGO.GetComponent<Renderer>().material.GetVector("_CarColor");
@@ -258,7 +260,7 @@ public class MenuTests : SceneTest {
 		Input.SetButton("TransformToCar", true);
 		Engine.Run(0.1f);
 		N_PlayerTransformMaterial morph = Find<N_PlayerTransformMaterial>("Transform");
-		Assert.Same(morph.MatTex[1], morph.Mat.GetTexture("_MainTex"));
+		Assert.Same(morph.MatTex[1], morph.GetComponent<Renderer>().material.GetTexture("_MainTex"));
 	}
 
 	[Fact]
@@ -291,8 +293,10 @@ public class MenuTests : SceneTest {
 		older.LandUI = new GameObject("LandUI");
 		Engine.RunFrame();
 		older.RockyWay();
-		older.OneWay();
+		older.TwoWay();
 		Engine.RunFrame();
-		Assert.Equal("Level_1", Engine.LoadedScene);
+		Assert.Equal("Level_2", Engine.LoadedScene);
+		Assert.NotNull(GameObject.Find("Player"));
+		Assert.All(Find<N_CarPool>("Spawner").Cars, car => Assert.NotNull(car.GetComponent<CarDrive_TWays>()));
 	}
 }
