@@ -252,19 +252,20 @@ public class LevelTests : SceneTest {
 	[Fact]
 	public void J16_NoCarIsSpawnedOnALaneThatADrivingCarTakesNearTheSpawner() {
 		Load("Level");
-		Manager.LaneMaxCount = Traffic().Length;
-		CarDrive held = Traffic()[0];
+		CarDrive[] cars = Traffic();
+		Manager.LaneMaxCount = cars.Length;
+		CarDrive held = cars[0];
 		held.ReSpawn();
 		Transform spawner = GameObject.Find("Spawner").transform;
 		int spawned = 0;
 		for (int frame = 0; frame < 60 * 20; frame++) {
-			bool[] wasParked = Traffic().Select(c => c.parked).ToArray();
+			bool[] wasParked = cars.Select(c => c.parked).ToArray();
 			held.transform.position = new Vector3(6.5f, 0.5f, spawner.position.z + 19f);
 			Engine.RunFrame();
-			for (int i = 1; i < wasParked.Length; i++) {
-				if (wasParked[i] && !Traffic()[i].parked) {
+			for (int i = 1; i < cars.Length; i++) {
+				if (wasParked[i] && !cars[i].parked) {
 					spawned++;
-					Assert.NotEqual(6.5f, Traffic()[i].transform.position.x);
+					Assert.NotEqual(6.5f, cars[i].transform.position.x);
 				}
 			}
 		}
