@@ -224,6 +224,12 @@ public class CarDrive : MonoBehaviour {
             Lane = 1;
         }
 
+        // The four flags are reset once a check, so each other active car can mark a lane taken.
+        freeLane1 = true;
+        freeLane2 = true;
+        freeLane3 = true;
+        freeLane4 = true;
+
         foreach (GameObject go in Cars)
         {
             CarDriveC = go.GetComponent<CarDrive>();
@@ -273,13 +279,6 @@ public class CarDrive : MonoBehaviour {
                 // the same car too.
                 if (Durum == 1)
                 {
-                    // All four flags are reset for every other car, so at the end they reflect
-                    // only the last active car in the array, not all of them.
-                    freeLane1 = true;
-                    freeLane2 = true;
-                    freeLane3 = true;
-                    freeLane4 = true;
-
                     // Only the neighbouring lanes can be free; this car's own lane and lanes two
                     // away are always marked taken.
                     if (transform.position.x <= Line4End)
@@ -396,6 +395,7 @@ public class CarDrive : MonoBehaviour {
         CarTargetSpeed = Random.Range(5f, 20f);
         waitingTime = Random.Range(3f, 6f);
         Crashed = false;
+        speedCrash = new Vector3(0, 0, 0);
         isPlayerPassed = false;
         // waitingTime is drawn from [3, 6], so it is never 0 here.
         if (waitingTime == 0)
@@ -458,8 +458,8 @@ public class CarDrive : MonoBehaviour {
         // targetLane 0 or less means no target, so there is no sideways movement.
         if (tLane > 0)
         {
-            // The car has arrived when x is within 0.1 of the target lane centre; it then goes
-            // back to cruising and the wait timer restarts.
+            // The car has arrived when x is within 0.1 of the target lane centre; it then takes
+            // that lane, goes back to cruising and the wait timer restarts.
             if (((tLane == 4 && transform.position.x <= Line4 + 0.1) && (transform.position.x >= Line4 - 0.1)) ||
             ((tLane == 3 && transform.position.x <= Line3 + 0.1) && (transform.position.x >= Line3 - 0.1)) ||
             ((tLane == 2 && transform.position.x <= Line2 + 0.1) && (transform.position.x >= Line2 - 0.1)) ||
@@ -468,15 +468,19 @@ public class CarDrive : MonoBehaviour {
 
             {
                 Durum = 0;
+                Lane = tLane;
                 noSpeedUpTime = 0;
                 LaneSpeed = 0;
             }
             
             else
             {
-                // A larger lane number lies at smaller x, so when moving to a smaller number the
-                // car heads toward greater x.
-                if (Lane > tLane)
+                // The car heads toward the target lane's centre, so toward greater x while it is
+                // below that centre; Lane can change on the way and does not decide the side.
+                if ((tLane == 4 && transform.position.x < Line4) ||
+                    (tLane == 3 && transform.position.x < Line3) ||
+                    (tLane == 2 && transform.position.x < Line2) ||
+                    (tLane == 1 && transform.position.x < Line1))
                 {
                     LaneSpeed = 0.2F;
                 }
@@ -557,8 +561,8 @@ public class CarDrive : MonoBehaviour {
                 }
                 if (col.gameObject.transform.position.x < transform.position.x)
                 {
-                    // speedCrash is never reset, so each car collision adds to it and the push
-                    // grows with every hit over the car's lifetime.
+                    // speedCrash is cleared on ReSpawn, so each spawn's first car collision
+                    // sets the push afresh.
                     speedCrash += new Vector3(3, 0, 3);
                 }
                 else

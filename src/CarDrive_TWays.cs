@@ -256,6 +256,7 @@ public class CarDrive_TWays : MonoBehaviour {
         CarTargetSpeed = Random.Range(5f, 20f);
         waitingTime = Random.Range(3f, 6f);
         Crashed = false;
+        speedCrash = new Vector3(0, 0, 0);
         isPlayerPassed = false;
         if (waitingTime == 0)
         {
@@ -421,8 +422,7 @@ public class CarDrive_TWays : MonoBehaviour {
                 }
                 if (col.gameObject.transform.position.x < transform.position.x)
                 {
-                    // speedCrash builds up across collisions and is never reset, just as in
-                    // CarDrive.
+                    // speedCrash is cleared on ReSpawn, just as in CarDrive.
                     speedCrash += new Vector3(3, 0, 3);
                 }
                 else

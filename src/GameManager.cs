@@ -71,7 +71,6 @@ public class GameManager : MonoBehaviour {
 		
 		Control1.SetActive(false);
 		Control2.SetActive(false);
-		Control = 2f;
 		if (Control == 1){
 			Control1.SetActive(true);
 		}

@@ -51,11 +51,10 @@ public class M_GO_Menu : MonoBehaviour {
 		AltinText = AltinTextObject.GetComponent<Text> ();
 		ScoreText = ScoreTextObject.GetComponent<Text> ();
 
-		PassedCars = 1;
-
+		// One tick for each coin and one to save, spread over 5 s.
 		// This is integer division before the float assignment. 4 coins gives 5/5 = 1 s per tick.
 		// 9 coins gives 5/10 = 0, so the floor below applies.
-		invokeTime = 5/(Coins + PassedCars);
+		invokeTime = 5/(Coins + 1);
 
 		if(invokeTime < 0.001f){invokeTime = 0.001f;}
 
@@ -108,6 +107,7 @@ public class M_GO_Menu : MonoBehaviour {
 	
 	public void ExitGame () {
 		if (!Application.isEditor) {
+		    PlayerPrefs.Save();
 		    Process.GetCurrentProcess().Kill();
 		}
 	    Application.Quit();

@@ -124,9 +124,10 @@ public class M_GlobalMenuActions : MonoBehaviour {
 	private void OnDialogClose(MNDialogResult result) {
 		switch(result) {
 		case MNDialogResult.YES:
-			// On a device, Kill ends the process before Application.Quit is reached. In the editor
-			// only Quit runs.
+			// On a device, Kill ends the process before Application.Quit is reached, so the prefs
+			// are saved first. In the editor only Quit runs.
 			if (!Application.isEditor) {
+			    PlayerPrefs.Save();
 			    Process.GetCurrentProcess().Kill();
 			}
 		    Application.Quit();

@@ -60,6 +60,7 @@ public class M_PauseMenu : MonoBehaviour {
 	
 	public void ExitGame () {
 		if (!Application.isEditor) {
+		    PlayerPrefs.Save();
 		    Process.GetCurrentProcess().Kill();
 		}
 	    Application.Quit();

@@ -169,7 +169,6 @@ public class MenuManager : MonoBehaviour {
 	
 	public void ControlChanger () {
 		Control++;
-		Control = 2;
 		if (Control > 3) {
 			Control = 1;
 		}

@@ -3,18 +3,18 @@ using UnityEngine;
 public class Music : MonoBehaviour {
 	public AudioClip[] musics; //Muzikler
 	private AudioClip tempVoice; //Gecici Ses
-	private bool SFXB; //SFX Varmi
-	private int SFX; //SFX Ayar Kullanmak Icin Rakam
+	private bool MusicB; //Muzik Varmi
+	private int MusicInt; //Muzik Ayar Kullanmak Icin Rakam
 	private int Arraylenght; //Array Uzunlugu
 	private int LangInt; //Dil
 
 	
 	void Start(){
-		SFX = PlayerPrefs.GetInt("SFX");
-		if (SFX == 0){
-			SFXB = true;
+		MusicInt = PlayerPrefs.GetInt("Music");
+		if (MusicInt == 1){
+			MusicB = true;
 		} else {
-			SFXB= false;
+			MusicB= false;
 		}
 
 		LangInt = PlayerPrefs.GetInt("LangInt");
@@ -31,8 +31,8 @@ public class Music : MonoBehaviour {
 			}
 		tempVoice = musics[Arraylenght];
 		GetComponent<AudioSource>().clip = tempVoice;
-		// Playback follows the SFX key, not the Music key.
-		if (SFXB){
+		// Playback follows the Music key: 1 is on, and a missing key means off.
+		if (MusicB){
 		GetComponent<AudioSource>().Play();
 		}
 	}
@@ -41,7 +41,7 @@ public class Music : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// On the first enable this runs before Start, so LangInt and SFXB still hold their defaults
+	/// On the first enable this runs before Start, so LangInt and MusicB still hold their defaults
 	/// and nothing plays.
 	/// </summary>
 	void OnEnable(){
@@ -56,7 +56,7 @@ public class Music : MonoBehaviour {
 			}
 		tempVoice = musics[Arraylenght];
 		GetComponent<AudioSource>().clip = tempVoice;
-		if (SFXB){
+		if (MusicB){
 		GetComponent<AudioSource>().Play();
 		}
 	}		

@@ -62,10 +62,9 @@ public class N_SahinAnimation : MonoBehaviour
 
         if (Left || Right)
         {
-            // Sets a small yaw and roll toward the steering side; rotateZ stays 0 because only the
-            // else branch writes it.
+            // Sets a small yaw and roll toward the steering side; the else branch levels both.
             rotateY = 3 * HControlSensitivity;
-            rotateX = 7 * (HControlSensitivity);
+            rotateZ = 7 * (HControlSensitivity);
         }
         else
         {
@@ -73,8 +72,7 @@ public class N_SahinAnimation : MonoBehaviour
             rotateZ = 0;
         }
 
-        // Gas or brake overrides the rotateX set by steering, and Down wins when both buttons are
-        // held.
+        // Gas or brake sets the pitch, and Down wins when both buttons are held.
         if (Down|| Up)
         {
             if (Up)

@@ -79,6 +79,7 @@ public class LevelTests : SceneTest {
 	[Fact]
 	public void J14_TheGameOverScreenCountsCoinsIntoTheScoreSavesAndPostsIt() {
 		PlayerPrefs.SetInt("LG_Coins", 2);
+		PlayerPrefs.SetInt("LG_PassedCars", 17);
 		PlayerPrefs.SetInt("LG_LevelScore", 50);
 		PlayerPrefs.SetInt("HighScore", 40);
 		PlayerPrefs.SetString("Level_Name", "Level_Bridge");
@@ -93,6 +94,7 @@ public class LevelTests : SceneTest {
 		Engine.Run(2.9f);
 		Assert.Equal("50", Shown("ScoreText"));
 		Assert.Equal("2", Shown("AltinText"));
+		Assert.Equal("17", Shown("SollamaText"));
 		Engine.Run(0.2f);
 		Assert.Equal("51", Shown("ScoreText"));
 		Assert.Equal("1", Shown("AltinText"));
@@ -247,6 +249,12 @@ public class LevelTests : SceneTest {
 		Assert.True(pushed.Crashed);
 		Assert.Equal(before.x + 3f, pushed.GetComponent<Rigidbody>().velocity.x);
 		Assert.Single(pushed.GetComponent<AudioSource>().Played, pushed.SmallCrash);
+
+		pushed.Parket();
+		pushed.transform.position = other.transform.position + new Vector3(1f, 0f, 0f);
+		pushed.ReSpawn();
+		pushed.gameObject.SendMessage("OnCollisionEnter", new Collision(other));
+		Assert.Equal(new Vector3(3f, 0f, 3f), pushed.GetComponent<Rigidbody>().velocity);
 	}
 
 	[Fact]
@@ -291,6 +299,14 @@ public class LevelTests : SceneTest {
 		Assert.Equal(180f, cars[0].transform.eulerAngles.y, 3);
 		Assert.False(cars[1].WrongWay);
 		Assert.True(cars[1].GetComponent<Rigidbody>().velocity.z >= 0f);
+
+		for (int crash = 0; crash < 2; crash++) {
+			cars[0].Parket();
+			cars[0].transform.position = new Vector3(1.7f, 0.5f, z + 40f);
+			cars[0].ReSpawn();
+			cars[0].gameObject.SendMessage("OnCollisionEnter", new Collision(cars[1].gameObject));
+			Assert.Equal(new Vector3(-3f, 0f, 0f), cars[0].GetComponent<Rigidbody>().velocity);
+		}
 	}
 
 	[Fact]

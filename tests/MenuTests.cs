@@ -66,6 +66,15 @@ public class MenuTests : SceneTest {
 		menu.ControlChanger();
 		Assert.Equal("Tuş", Shown("ControlText"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Menu Control"));
+		menu.ControlChanger();
+		Assert.Equal("İvme", Shown("ControlText"));
+		menu.ControlChanger();
+		Assert.Equal("Gamepad", Shown("ControlText"));
+
+		Load("Level");
+		N_GameManager level = Find<N_GameManager>("GameManager");
+		Assert.True(level.Control1.activeSelf);
+		Assert.False(level.Control2.activeSelf);
 	}
 
 	[Fact]

@@ -7,6 +7,7 @@ public class SoundAndEffectTests : SceneTest {
 	[Fact]
 	public void J21_VoiceAndMusicFollowTheLanguageAndTheMenuPlaysItsBackground() {
 		PlayerPrefs.SetInt("LangInt", 1);
+		PlayerPrefs.SetInt("Music", 1);
 		Load("Menu");
 		Voice voice = Find<Voice>("Voice");
 		Engine.Run(4.1f);
@@ -78,6 +79,8 @@ public class SoundAndEffectTests : SceneTest {
 		Assert.True(Find<M_GO_Menu>("GOMenu").SFXB);
 		Assert.False(Find<M_GO_Menu>("GOMenu").MusicB);
 		Assert.Single(Find<AudioSource>("GOManager").Played);
+		Load("Menu");
+		Assert.False(Find<AudioSource>("Music").isPlaying);
 
 		PlayerPrefs.SetInt("SFX", 1);
 		PlayerPrefs.SetInt("Music", 1);
@@ -90,7 +93,7 @@ public class SoundAndEffectTests : SceneTest {
 		Assert.Empty(Find<AudioSource>("GOManager").Played);
 		Load("Menu");
 		Assert.Empty(Find<AudioSource>("Background").Played);
-		Assert.False(Find<AudioSource>("Music").isPlaying);
+		Assert.True(Find<AudioSource>("Music").isPlaying);
 	}
 
 	[Fact]

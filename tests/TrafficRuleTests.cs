@@ -55,10 +55,31 @@ public class TrafficRuleTests : SceneTest {
 		Drive(cars[0], 1.7f, 30f, 15f);
 		Drive(cars[1], 1.7f, 49f, 5f);
 		Drive(cars[2], 4.1f, 35f, 5f);
+		Drive(cars[3], 8.8f, 60f, 5f);
 		cars[0].waitingTime = 0.5f;
 		Engine.Run(2f);
 		Assert.Equal(1, cars[0].Durum);
 		Assert.Equal(0, cars[0].targetLane);
+	}
+
+	[Fact]
+	public void ALaneChangeEndsOnTheTargetLaneCentreWhenTheLaneCheckFallsOnTheWayOrAfter() {
+		CarDrive[] cars = Cars();
+		Drive(cars[0], 1.7f, 30f, 15f);
+		Drive(cars[1], 1.7f, 49f, 3f);
+		cars[0].waitingTime = 0.5f;
+		Engine.Run(5f);
+		Assert.Equal(0, cars[0].Durum);
+		Assert.InRange(cars[0].transform.position.x, 4f, 4.2f);
+
+		cars = Cars();
+		Drive(cars[0], 1.7f, 30f, 20f);
+		Drive(cars[1], 1.7f, 45f, 19f);
+		cars[0].waitingTime = 0.7f;
+		Engine.Run(3f);
+		Assert.Equal(0, cars[0].Durum);
+		Assert.Equal(3, cars[0].Lane);
+		Assert.InRange(cars[0].transform.position.x, 4f, 4.2f);
 	}
 
 	[Fact]

@@ -90,6 +90,10 @@ namespace UnityEngine {
 		public static void DeleteAll() {
 			prefs.Clear();
 		}
+
+		/// <summary>The prefs live in memory here, so there is nothing to write.</summary>
+		public static void Save() {
+		}
 	}
 
 	public enum KeyCode { LeftArrow, RightArrow }
