@@ -29,7 +29,7 @@ public class MenuManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		Screen.sleepTimeout = (int)(0); 
+		Screen.sleepTimeout = 0;
 		// GetInt returns 0 for a missing key, so the first run shows a best score of 0.
 		HighScore = PlayerPrefs.GetInt ("HighScore");
 		HS_text = HSTextObject.GetComponent<Text> ();
