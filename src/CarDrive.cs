@@ -536,13 +536,13 @@ public class CarDrive : MonoBehaviour {
     /// The lerp is done with a fixed factor of 0.05 each call, so it depends on the call rate and
     /// never quite reaches the target.
     /// </summary>
-    void speedChange(float targerSpeed)
+    void speedChange(float targetSpeed)
     {
-        if (targerSpeed > CarSpeed)
+        if (targetSpeed > CarSpeed)
         {
 
         }
-        CarSpeed = Mathf.Lerp(CarSpeed, targerSpeed, 0.05F);
+        CarSpeed = Mathf.Lerp(CarSpeed, targetSpeed, 0.05F);
     }
 
     /// <summary>

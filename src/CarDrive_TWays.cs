@@ -400,13 +400,13 @@ public class CarDrive_TWays : MonoBehaviour {
         }
     }
 
-    void speedChange(float targerSpeed)
+    void speedChange(float targetSpeed)
     {
-        if (targerSpeed > CarSpeed)
+        if (targetSpeed > CarSpeed)
         {
 
         }
-        CarSpeed = Mathf.Lerp(CarSpeed, targerSpeed, 0.05F);
+        CarSpeed = Mathf.Lerp(CarSpeed, targetSpeed, 0.05F);
     }
 
     void OnCollisionEnter(Collision col)
