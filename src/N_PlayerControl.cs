@@ -158,9 +158,9 @@ public class N_PlayerControl : MonoBehaviour {
 				//Left or Right
 				if ((Left == true) || (Right == true) ){
 					TurnSpeed = Mathf.Lerp(TurnSpeed, TurnSpeedPower*HControlSensitivity, 0.1f);
-				}else{ //l_r olmadýðýnda dönüþ deðerini düzeltme
+				}else{ //l_r olmadığında dönüş değerini düzeltme
 					TurnSpeed = Mathf.Lerp(TurnSpeed, 0f, 0.2f);
-					//dönüþ bastýktan sonra düzgünleþtirme
+					//dönüş bastıktan sonra düzgünleştirme
 					if(TurnSpeed < 0.01f && TurnSpeed > 0f){
 						TurnSpeed = 0f;
 					}

@@ -76,7 +76,7 @@ public class N_TransformController : MonoBehaviour {
 		}
 
 		//collider
-		if(collJump && transform.position.y > 1.05f){ //robotken jump yaptýysa collideru uzat
+		if(collJump && transform.position.y > 1.05f){ //robotken jump yaptıysa collideru uzat
 			CollV3 = myColliders[0].size;
 			coly = CollV3.y;
 			coly = Mathf.Lerp(coly, 0f, 0.15f);
@@ -85,7 +85,7 @@ public class N_TransformController : MonoBehaviour {
 			if(myColliders[0].size.y < 0.05f) {
 				collJump = false;
 			}
-		}else if(myColliders[0].size.y < 4.2f){ //robotken jump yapmadýðýnda collideru uzat
+		}else if(myColliders[0].size.y < 4.2f){ //robotken jump yapmadığında collideru uzat
 			CollV3 = myColliders[0].size;
 			coly = CollV3.y;
 			coly = Mathf.Lerp(coly, (3.5f + 0.72f), 0.08f);
@@ -95,7 +95,7 @@ public class N_TransformController : MonoBehaviour {
 
 
 		//transform
-		if(toRobot == true){ // robota geçiþ
+		if(toRobot == true){ // robota geçiş
 			isRobot = true;
 			TransformGO.SetActive(true);
 			Anim.SetBool("toRobot", true);
@@ -103,7 +103,7 @@ public class N_TransformController : MonoBehaviour {
 			GM.TransformStatus = 2;
 			SahinGO.SetActive(false);
 		}
-		//robottan arabaya geçiþ
+		//robottan arabaya geçiş
 		if(toSahin == true){ 
 			isRobot = false;
 			TransformGO.SetActive(true);

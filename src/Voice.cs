@@ -1,8 +1,8 @@
 using UnityEngine;
 
 public class Voice : MonoBehaviour {
-	public AudioClip[] menuVoices; //Sesli Tal&#305;matlar &#304;&ccedil;in Nesneler Tan&#305;mlan&#305;yor
-	public AudioClip[] GOVoices; //Sesli Tal&#305;matlar &#304;&ccedil;in Nesneler Tan&#305;mlan&#305;yor
+	public AudioClip[] menuVoices; //Sesli Talımatlar İçin Nesneler Tanımlanıyor
+	public AudioClip[] GOVoices; //Sesli Talımatlar İçin Nesneler Tanımlanıyor
 	private AudioClip tempVoice; //Gecici Ses
 	
 	public AudioClip background;
