@@ -9,7 +9,7 @@ public class LevelTests : SceneTest {
 	static N_GameManager Manager { get { return Find<N_GameManager>("GameManager"); } }
 
 	[Fact]
-	public void J12_GasBrakeAndSteeringDriveThePlayerAndTheHudShowsTheRun() {
+	public void GasBrakeAndSteeringDriveThePlayerAndTheHudShowsTheRun() {
 		Load("Level");
 		Land();
 		Input.SetButton("Gas", true);
@@ -50,7 +50,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J13_LeavingTheRoadEndsTheRunAndSavesItAfterSevenTenthsOfASecond() {
+	public void LeavingTheRoadEndsTheRunAndSavesItAfterSevenTenthsOfASecond() {
 		Load("Level");
 		Engine.Run(0.5f);
 		Player.transform.position = new Vector3(18.9f, 1f, Player.transform.position.z);
@@ -77,7 +77,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J14_TheGameOverScreenCountsCoinsIntoTheScoreSavesAndPostsIt() {
+	public void TheGameOverScreenCountsCoinsIntoTheScoreSavesAndPostsIt() {
 		PlayerPrefs.SetInt("LG_Coins", 2);
 		PlayerPrefs.SetInt("LG_PassedCars", 17);
 		PlayerPrefs.SetInt("LG_LevelScore", 50);
@@ -137,7 +137,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J15_TheButtonsSwitchFormsTheAnimationEventsFinishAndTheRobotJumps() {
+	public void TheButtonsSwitchFormsTheAnimationEventsFinishAndTheRobotJumps() {
 		Load("Level");
 		N_TransformController forms = Player.GetComponent<N_TransformController>();
 		BoxCollider[] colliders = Player.GetComponents<BoxCollider>();
@@ -190,7 +190,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J15_TheMenuModelChangesFormEveryTenSecondsOrByArrowKeys() {
+	public void TheMenuModelChangesFormEveryTenSecondsOrByArrowKeys() {
 		Load("Menu");
 		TransformControllerMenu model = Find<TransformControllerMenu>("MenuModel");
 		Engine.Run(9.9f);
@@ -218,7 +218,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J16_TrafficIsSpawnedAheadUpToTheLaneCapDrivesIsPassedAndReused() {
+	public void TrafficIsSpawnedAheadUpToTheLaneCapDrivesIsPassedAndReused() {
 		Load("Level");
 		Land();
 		Input.SetButton("Gas", true);
@@ -258,7 +258,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J16_NoCarIsSpawnedOnALaneThatADrivingCarTakesNearTheSpawner() {
+	public void NoCarIsSpawnedOnALaneThatADrivingCarTakesNearTheSpawner() {
 		Load("Level");
 		CarDrive[] cars = Traffic();
 		Manager.LaneMaxCount = cars.Length;
@@ -281,7 +281,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J16_OnATwoWayRoadCarsOnLanesThreeAndFourComeTowardThePlayer() {
+	public void OnATwoWayRoadCarsOnLanesThreeAndFourComeTowardThePlayer() {
 		PlayerPrefs.SetInt("WayDirection", 2);
 		Load("Level");
 		Engine.Run(2.1f);
@@ -310,7 +310,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J17_ACoinTouchedByThePlayerCountsOnceUntilItsAnimationEnds() {
+	public void ACoinTouchedByThePlayerCountsOnceUntilItsAnimationEnds() {
 		Load("Level");
 		GameObject coin = GameObject.Find("Coin1");
 		BoxCollider player = Player.GetComponent<BoxCollider>();
@@ -329,7 +329,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J18_ThePauseButtonStopsAndResumesTheRunAndTheMenusLoad() {
+	public void ThePauseButtonStopsAndResumesTheRunAndTheMenusLoad() {
 		Load("Level");
 		M_PauseMenu pause = Find<M_PauseMenu>("PauseMenu");
 		Engine.Run(0.5f);
@@ -360,7 +360,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J19_CamerasFollowThePlayerAfterTheirDelayAndEaseToTheDeathView() {
+	public void CamerasFollowThePlayerAfterTheirDelayAndEaseToTheDeathView() {
 		Load("Level");
 		GameObject camera = GameObject.Find("Main Camera");
 		CameraFollow older = new GameObject("OlderCamera").AddComponent<CameraFollow>();
@@ -387,7 +387,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J19_TheMenuCamerasSwayFromSideToSide() {
+	public void TheMenuCamerasSwayFromSideToSide() {
 		Load("Menu");
 		GameObject camera = GameObject.Find("Main Camera");
 		MenuCameraMove older = new GameObject("OlderCamera").AddComponent<MenuCameraMove>();
@@ -400,7 +400,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J20_RoadAndSceneryLeapfrogAheadAndTheSpawnersFollowThePlayersDepth() {
+	public void RoadAndSceneryLeapfrogAheadAndTheSpawnersFollowThePlayersDepth() {
 		Load("Level");
 		GameObject player = Player;
 		RoadScrollPhysic older = new GameObject("OlderRoad").AddComponent<RoadScrollPhysic>();

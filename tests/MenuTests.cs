@@ -11,7 +11,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J2_EachPanelClickShowsOnlyItsPanelBackAndAreaHideAllAndTheClickSoundFollowsSfx() {
+	public void EachPanelClickShowsOnlyItsPanelBackAndAreaHideAllAndTheClickSoundFollowsSfx() {
 		Load("Menu");
 		MenuManager menu = Find<MenuManager>("MenuManager");
 		AudioSource sound = menu.GetComponent<AudioSource>();
@@ -38,7 +38,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J3_SettingsShowTheirSavedValuesAndToggle() {
+	public void SettingsShowTheirSavedValuesAndToggle() {
 		PlayerPrefs.SetInt("HighScore", 120);
 		Load("Menu");
 		MenuManager menu = Find<MenuManager>("MenuManager");
@@ -78,7 +78,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J4_ChangeLangCyclesSavesAndRelabelsOnBothLanguageComponents() {
+	public void ChangeLangCyclesSavesAndRelabelsOnBothLanguageComponents() {
 		Load("Menu");
 		M_Language language = Find<M_Language>("Language");
 		Language older = new GameObject("OlderLanguage").AddComponent<Language>();
@@ -129,7 +129,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J5_ShareAndQuitTextsFollowTheLanguageAndLinksOpenTheirPages() {
+	public void ShareAndQuitTextsFollowTheLanguageAndLinksOpenTheirPages() {
 		PlayerPrefs.SetInt("LangInt", 1);
 		Load("Menu");
 		M_GlobalMenuActions actions = Find<M_GlobalMenuActions>("IOS_Android");
@@ -155,7 +155,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J6_TheQuitDialogQuitsOnYesOnlyAndExitGameQuits() {
+	public void TheQuitDialogQuitsOnYesOnlyAndExitGameQuits() {
 		Load("Menu");
 		M_GlobalMenuActions actions = Find<M_GlobalMenuActions>("IOS_Android");
 		AndroidPopUp popUp = Find<AndroidPopUp>("IOS_Android");
@@ -188,7 +188,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J7_AndroidRatePopupStorePagesAndShareIntent() {
+	public void AndroidRatePopupStorePagesAndShareIntent() {
 		Load("Menu");
 		M_GlobalMenuActions actions = Find<M_GlobalMenuActions>("IOS_Android");
 		AndroidPopUp popUp = Find<AndroidPopUp>("IOS_Android");
@@ -209,7 +209,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J8_TheStoredHighScoreIsSubmittedOnlyWhileConnectedAndTheLeaderboardShown() {
+	public void TheStoredHighScoreIsSubmittedOnlyWhileConnectedAndTheLeaderboardShown() {
 		PlayerPrefs.SetInt("HighScore", 300);
 		Load("Menu");
 		M_GlobalMenuActions actions = Find<M_GlobalMenuActions>("IOS_Android");
@@ -224,7 +224,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J9_TheInterstitialLoadedAtStartShowsOnceAndTheOtherTwoLoadAndShow() {
+	public void TheInterstitialLoadedAtStartShowsOnceAndTheOtherTwoLoadAndShow() {
 		Load("Menu");
 		A_LoadInterstitial ads = Find<A_LoadInterstitial>("Ads");
 		ads.ShowInterstitial();
@@ -251,7 +251,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J10_TheChosenColourColoursTheMenuModelAndThePlayerInTheLevel() {
+	public void TheChosenColourColoursTheMenuModelAndThePlayerInTheLevel() {
 		Load("Menu");
 		N_PlayerTransformMaterial_Pref colour = Find<N_PlayerTransformMaterial_Pref>("ColorChanger");
 		TransformControllerMenu model = Find<TransformControllerMenu>("MenuModel");
@@ -273,7 +273,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J11_TheLevelChoiceSavesTheRoadAndLoadsItsLevelAndTheOlderSelectorLoadsItsLevels() {
+	public void TheLevelChoiceSavesTheRoadAndLoadsItsLevelAndTheOlderSelectorLoadsItsLevels() {
 		Load("Level_Selector");
 		M_Level_Selector selector = Find<M_Level_Selector>("LevelSelector");
 		Assert.False(selector.LSUI.activeSelf);

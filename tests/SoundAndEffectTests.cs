@@ -5,7 +5,7 @@ using Xunit;
 public class SoundAndEffectTests : SceneTest {
 
 	[Fact]
-	public void J21_VoiceAndMusicFollowTheLanguageAndTheMenuPlaysItsBackground() {
+	public void VoiceAndMusicFollowTheLanguageAndTheMenuPlaysItsBackground() {
 		PlayerPrefs.SetInt("LangInt", 1);
 		PlayerPrefs.SetInt("Music", 1);
 		Load("Menu");
@@ -35,7 +35,7 @@ public class SoundAndEffectTests : SceneTest {
 	}
 
 	[Fact]
-	public void J21_RobotStepsEnginePitchAndMutingFollowTheRun() {
+	public void RobotStepsEnginePitchAndMutingFollowTheRun() {
 		Load("Level");
 		N_GameManager manager = Find<N_GameManager>("GameManager");
 		GameObject player = GameObject.Find("Player");
@@ -97,7 +97,7 @@ public class SoundAndEffectTests : SceneTest {
 	}
 
 	[Fact]
-	public void J22_BiasSpinShadowWheelTiltAndFpsLabel() {
+	public void BiasSpinShadowWheelTiltAndFpsLabel() {
 		Load("Level");
 		Assert.Equal(-0.5f, GameObject.Find("RoadA").GetComponent<Renderer>().material.GetTexture("_BumpMap").mipMapBias);
 		GameObject menuRoad = new GameObject("MenuRoad");

@@ -6,7 +6,7 @@ using Xunit;
 public class StartTests : SceneTest {
 
 	[Fact]
-	public void J1_SplashStoresTheSystemLanguageOnFirstLaunchConnectsAndLoadsTheMenu() {
+	public void SplashStoresTheSystemLanguageOnFirstLaunchConnectsAndLoadsTheMenu() {
 		CultureInfo.CurrentUICulture = new CultureInfo("tr-TR");
 		Engine.Load("Splash");
 		Engine.Run(0.9f);
